@@ -11,7 +11,7 @@ using OpenCvSharp.Extensions;
 
 namespace AgroTesterNdvi
 {
-    public class VELSABEXAgro
+    public class ANPAgro
     {
         Mat m_cNdviFrame;
         public Status DoNdviCalcPoint(Vec3b pixel, out double dNdvi)
@@ -181,11 +181,11 @@ namespace AgroTesterNdvi
 
                 if (bReverse)
                 {
-                    capture.Set(CaptureProperty.PosFrames, iFrameCount - iFramePosition + 1);
+                    capture.Set(VideoCaptureProperties.PosFrames, iFrameCount - iFramePosition + 1);
                 }
                 else
                 {
-                    capture.Set(CaptureProperty.PosFrames, iFramePosition);
+                    capture.Set(VideoCaptureProperties.PosFrames, iFramePosition);
                 }
 
 
@@ -214,9 +214,9 @@ namespace AgroTesterNdvi
             }
         }
 
-        public Status VideoToMatrix(string csFilePath, bool bReverse, out List<VelsabexNdviChartDataSource> cChartDatasource, double dBands, int iBandPerc, int iMeters)
+        public Status VideoToMatrix(string csFilePath, bool bReverse, out List<AnpNdviChartDataSource> cChartDatasource, double dBands, int iBandPerc, int iMeters)
         {
-            cChartDatasource = new List<VelsabexNdviChartDataSource>();
+            cChartDatasource = new List<AnpNdviChartDataSource>();
             try
             {
                 Mat Frame = new Mat();
@@ -232,11 +232,11 @@ namespace AgroTesterNdvi
                 {
                     if (!bReverse)
                     {
-                        capture.Set(CaptureProperty.PosFrames, iPosition);
+                        capture.Set(VideoCaptureProperties.PosFrames, iPosition);
                     }
                     else if(bReverse)
                     {
-                        capture.Set(CaptureProperty.PosFrames, iLastFrameNum);
+                        capture.Set(VideoCaptureProperties.PosFrames, iLastFrameNum);
                     }
                     else
                     {
@@ -253,7 +253,7 @@ namespace AgroTesterNdvi
                     Cv2.Resize(Frame, Frame, size, 0, 0, InterpolationFlags.Linear);
                     iReturn = FindNdviByStep(Frame, out m_cNdviFrame, dBands, iBandPerc);
 
-                    VelsabexNdviChartDataSource cDataSourceItem = new VelsabexNdviChartDataSource();
+                    AnpNdviChartDataSource cDataSourceItem = new AnpNdviChartDataSource();
                     cDataSourceItem.X = frameValue;
                     cDataSourceItem.Y = iReturn;
                     
