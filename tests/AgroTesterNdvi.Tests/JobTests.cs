@@ -73,5 +73,53 @@ namespace AgroTesterNdvi.Tests
                 Assert.Equal(new double[] { 0, 100, 100 }, cChart.Series["Filare 2"].Points.Select(cPoint => cPoint.YValues[0]));
             }
         }
+    
+        [Fact]
+        public void ClickChart_OnSeriesOpensFrameAtMeter_ElsewhereHidesPictures()
+        {
+            using (MainForm cForm = FormDriver.OpenWithChart())
+            {
+                Chart cChart = cForm.Find<Chart>("m_cNdviChart");
+                int iX = Enumerable.Range(0, cChart.Width).First(x => cChart.ChartAreas[0].AxisX.PixelPositionToValue(x) >= 2.9);
+                int iY = Enumerable.Range(0, cChart.Height).First(y => cChart.HitTest(iX, y).Series != null);
+                string csFilare = cChart.HitTest(iX, iY).Series.Name;
+                cChart.Mouse("OnMouseMove", iX, iY);
+                Assert.Equal(Cursors.Hand, cForm.Cursor);
+                cChart.Mouse("OnMouseClick", iX, iY);
+                PictureBox cSource = cForm.Find<PictureBox>("m_cPctSource");
+                Assert.True(cSource.Visible);
+                Assert.True(((System.Drawing.Bitmap)cSource.Image).GetPixel(320, 180).B > 200);
+                Assert.True(cForm.Find<CheckBox>("m_cCheckBoxNdvi").Visible);
+                Assert.StartsWith(csFilare + "\t", cForm.Find<CheckedListBox>("checkedListBox1").SelectedItem.ToString());
+
+                cChart.Mouse("OnMouseMove", iX, 1);
+                Assert.Equal(Cursors.Default, cForm.Cursor);
+                cChart.Mouse("OnMouseClick", iX, 1);
+                Assert.False(cSource.Visible);
+                Assert.False(cForm.Find<CheckBox>("m_cCheckBoxNdvi").Visible);
+            }
+        }
+
+        [Fact]
+        public void CheckVideo_HidesAndShowsSeries_AndChoosesFilesOfNextChart()
+        {
+            using (MainForm cForm = FormDriver.OpenWithChart())
+            {
+                Chart cChart = cForm.Find<Chart>("m_cNdviChart");
+                CheckedListBox cList = cForm.Find<CheckedListBox>("checkedListBox1");
+                cList.SelectedIndex = 0;
+                cList.SetItemChecked(0, false);
+                Assert.False(cChart.Series["Filare 1"].Enabled);
+                cList.SetItemChecked(0, true);
+                Assert.True(cChart.Series["Filare 1"].Enabled);
+
+                cList.SetItemChecked(0, false);
+                cForm.Press("btnGenerateChart");
+                Assert.Equal(new[] { "Filare 2" }, cChart.Series.Select(cItem => cItem.Name));
+                cList.SetItemChecked(0, true);
+                cForm.Press("btnGenerateChart");
+                Assert.Equal(2, cChart.Series.Count);
+            }
+        }
     }
 }
