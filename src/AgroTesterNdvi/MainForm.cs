@@ -408,7 +408,7 @@ namespace AgroTesterNdvi
             }
 
             string csSavePathHeader = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            string csSaveName = "\\ChartValues ";
+            string csSaveName = Path.DirectorySeparatorChar + "ChartValues ";
             DateTime dt = DateTime.Today;
 
             using (StreamWriter sw = new StreamWriter(csSavePathHeader+csSaveName+dt.ToString("dd-MM-yyyy")+".csv"))
