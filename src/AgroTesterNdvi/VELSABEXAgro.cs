@@ -181,7 +181,7 @@ namespace AgroTesterNdvi
 
                 if (bReverse)
                 {
-                    capture.Set(VideoCaptureProperties.PosFrames, iFrameCount - iFramePosition + 1);
+                    capture.Set(VideoCaptureProperties.PosFrames, iFrameCount - iFramePosition);
                 }
                 else
                 {
