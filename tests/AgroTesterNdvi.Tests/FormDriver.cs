@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using OpenCvSharp;
 using Xunit;
 
@@ -55,11 +56,26 @@ namespace AgroTesterNdvi.Tests
         }
 
         /// <summary>
-        /// Pumps the form's messages until the condition holds or 20 s pass
+        /// Finds the pixel of a drawn series at a meter of the chart and clicks it
         /// </summary>
-        public static bool WaitFor(Func<bool> fCondition)
+        /// <returns>Name of the series clicked</returns>
+        public static string ClickSeries(this MainForm cForm, double dMeter)
         {
-            DateTime dtEnd = DateTime.Now.AddSeconds(20);
+            Chart cChart = cForm.Find<Chart>("m_cNdviChart");
+            int iX = Enumerable.Range(0, cChart.Width).First(x => cChart.ChartAreas[0].AxisX.PixelPositionToValue(x) >= dMeter);
+            int iY = Enumerable.Range(0, cChart.Height).First(y => cChart.HitTest(iX, y).Series != null);
+            cChart.Mouse("OnMouseMove", iX, iY);
+            Assert.Equal(Cursors.Hand, cForm.Cursor);
+            cChart.Mouse("OnMouseClick", iX, iY);
+            return cChart.HitTest(iX, iY).Series.Name;
+        }
+
+        /// <summary>
+        /// Pumps the form's messages until the condition holds or the seconds pass
+        /// </summary>
+        public static bool WaitFor(Func<bool> fCondition, double dSeconds = 20)
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(dSeconds);
             while (!fCondition() && DateTime.Now < dtEnd)
             {
                 Application.DoEvents();
@@ -89,6 +105,19 @@ namespace AgroTesterNdvi.Tests
                 }
             }
             return csPath;
+        }
+
+        /// <summary>
+        /// Builds a frame of one row of the given BGR pixels
+        /// </summary>
+        public static Mat Frame(params Vec3b[] aPixels)
+        {
+            Mat cFrame = new Mat(1, aPixels.Length, MatType.CV_8UC3);
+            for (int i = 0; i < aPixels.Length; i++)
+            {
+                cFrame.Set(0, i, aPixels[i]);
+            }
+            return cFrame;
         }
 
         public static string NewFolder()
@@ -130,14 +159,16 @@ namespace AgroTesterNdvi.Tests
     internal sealed class Dialogs : IDisposable
     {
         private readonly Timer m_cTimer = new Timer { Interval = 100 };
+        private readonly System.Collections.Generic.List<Form> m_lAnswered = new System.Collections.Generic.List<Form>();
         public int iMessages;
 
         public Dialogs(string csAnswer = null)
         {
             m_cTimer.Tick += (sender, e) =>
             {
-                foreach (Form cDialog in Application.OpenForms.Cast<Form>().Where(cItem => cItem.Modal).ToList())
+                foreach (Form cDialog in Application.OpenForms.Cast<Form>().Where(cItem => cItem.Modal).Except(m_lAnswered).ToList())
                 {
+                    m_lAnswered.Add(cDialog);
                     TreeView cTree = cDialog.Controls.OfType<TreeView>().FirstOrDefault();
                     ComboBox cName = cDialog.Controls.OfType<ComboBox>().FirstOrDefault(cItem => cItem.DropDownStyle == ComboBoxStyle.DropDown);
                     if (csAnswer != null && (cTree != null || cName != null))
