@@ -350,8 +350,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 {
                     double dX = cArea.AxisX.m_dMin + i * (cArea.AxisX.m_dMax - cArea.AxisX.m_dMin) / 4;
                     double dY = cArea.AxisY.m_dMin + i * (cArea.AxisY.m_dMax - cArea.AxisY.m_dMin) / 4;
-                    g.DrawString(dX.ToString("0.#"), Font, cText, cArea.AxisX.ValueToPixel(dX), m_rPlot.Bottom + 10, cCenter);
-                    g.DrawString(dY.ToString("0.#"), Font, cText, m_rPlot.Left - 20, cArea.AxisY.ValueToPixel(dY), cCenter);
+                    g.DrawString(dX.ToString("0.##"), Font, cText, cArea.AxisX.ValueToPixel(dX), m_rPlot.Bottom + 10, cCenter);
+                    g.DrawString(dY.ToString("0.##"), Font, cText, m_rPlot.Left - 20, cArea.AxisY.ValueToPixel(dY), cCenter);
                 }
                 g.DrawString(cArea.AxisX.Title, cArea.AxisX.TitleFont ?? Font, cText, m_rPlot.Left + m_rPlot.Width / 2, m_rPlot.Bottom + 38, cCenter);
                 g.TranslateTransform(15, m_rPlot.Top + m_rPlot.Height / 2);
