@@ -48,7 +48,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     }
 
     /// <summary>
-    /// Parts of a chart; adding or removing one repaints the chart
+    /// Parts of a chart; adding or clearing them repaints the chart
     /// </summary>
     public class ChartElementCollection<T> : Collection<T> where T : ChartElement
     {
@@ -63,12 +63,6 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             item.m_cChart = m_cChart;
             base.InsertItem(index, item);
-            m_cChart.Invalidate();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
             m_cChart.Invalidate();
         }
 
@@ -267,6 +261,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public ChartElementCollection<Legend> Legends { get; private set; }
         public SeriesCollection Series { get; private set; }
 
+        private bool LegendShown
+        {
+            get { return Legends.Count > 0 && Legends[0].Enabled; }
+        }
+
+        private Series[] EnabledSeries
+        {
+            get { return Series.Where(cItem => cItem.Enabled).ToArray(); }
+        }
+
         public void BeginInit()
         {
         }
@@ -283,7 +287,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         {
             DoLayout();
             HitTestResult cResult = new HitTestResult();
-            foreach (Series cSeries in Series.Where(cItem => cItem.Enabled))
+            foreach (Series cSeries in EnabledSeries)
             {
                 using (GraphicsPath cPath = SeriesPath(cSeries))
                 using (Pen cPen = new Pen(Color.Black, cSeries.BorderWidth + 6))
@@ -302,15 +306,14 @@ namespace System.Windows.Forms.DataVisualization.Charting
         /// </summary>
         internal void DoLayout()
         {
-            DataPoint[] aPoints = Series.Where(cItem => cItem.Enabled).SelectMany(cItem => cItem.Points).ToArray();
-            bool bLegend = Legends.Count > 0 && Legends[0].Enabled;
-            m_rPlot = new Rectangle(70, 10, Math.Max(1, Width - (bLegend ? 210 : 90)), Math.Max(1, Height - 70));
-            m_rLegend = new Rectangle(m_rPlot.Right + 10, 10, 120, 20 * Series.Count(cItem => cItem.Enabled) + 10);
-            double dYMin = Math.Min(0, aPoints.Select(cPoint => cPoint.YValues[0]).DefaultIfEmpty(0).Min());
-            double dYMax = Math.Ceiling(aPoints.Select(cPoint => cPoint.YValues[0]).DefaultIfEmpty(0).Max() / 10) * 10;
-            ChartAreas[0].AxisX.SetRange(aPoints.Select(cPoint => cPoint.m_dXValue).DefaultIfEmpty(0).Min(),
-                aPoints.Select(cPoint => cPoint.m_dXValue).DefaultIfEmpty(0).Max(), m_rPlot.Left, m_rPlot.Right);
-            ChartAreas[0].AxisY.SetRange(dYMin, dYMax, m_rPlot.Bottom, m_rPlot.Top);
+            Series[] aSeries = EnabledSeries;
+            DataPoint[] aPoints = aSeries.SelectMany(cItem => cItem.Points).ToArray();
+            double[] aX = aPoints.Select(cPoint => cPoint.m_dXValue).DefaultIfEmpty(0).ToArray();
+            double[] aY = aPoints.Select(cPoint => cPoint.YValues[0]).DefaultIfEmpty(0).ToArray();
+            m_rPlot = new Rectangle(70, 10, Math.Max(1, Width - (LegendShown ? 210 : 90)), Math.Max(1, Height - 70));
+            m_rLegend = new Rectangle(m_rPlot.Right + 10, 10, 120, 20 * aSeries.Length + 10);
+            ChartAreas[0].AxisX.SetRange(aX.Min(), aX.Max(), m_rPlot.Left, m_rPlot.Right);
+            ChartAreas[0].AxisY.SetRange(Math.Min(0, aY.Min()), Math.Ceiling(aY.Max() / 10) * 10, m_rPlot.Bottom, m_rPlot.Top);
         }
 
         private GraphicsPath SeriesPath(Series cSeries)
@@ -359,7 +362,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                 g.DrawString(cArea.AxisY.Title, cArea.AxisY.TitleFont ?? Font, cText, 0, 0, cCenter);
                 g.ResetTransform();
 
-                bool bLegend = Legends.Count > 0 && Legends[0].Enabled;
+                bool bLegend = LegendShown;
                 if (bLegend)
                 {
                     using (SolidBrush cLegendBack = new SolidBrush(Legends[0].BackColor))
@@ -368,7 +371,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
                     }
                 }
                 int iRow = 0;
-                foreach (Series cSeries in Series.Where(cItem => cItem.Enabled))
+                foreach (Series cSeries in EnabledSeries)
                 {
                     using (Pen cPen = new Pen(s_aPalette[Series.IndexOf(cSeries) % s_aPalette.Length], cSeries.BorderWidth))
                     using (GraphicsPath cPath = SeriesPath(cSeries))
