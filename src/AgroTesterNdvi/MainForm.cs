@@ -173,7 +173,7 @@ namespace AgroTesterNdvi
                 double dPosition = m_cNdviChart.ChartAreas[0].AxisX.PixelPositionToValue(e.X);
 
                 Status cOpenStatus = m_cAgro.OpenFrame(dPosition, bReverse, csVideoPath, out m_mCurrentFrame, out m_bImage, out m_bImageNdvi,
-                    Convert.ToDouble(c_nudBands.Value), Convert.ToInt32(c_nudBands.Value), Convert.ToInt32(c_nudMeters.Value));
+                    Convert.ToDouble(c_nudBands.Value), Convert.ToInt32(c_nudPercBands.Value), Convert.ToInt32(c_nudMeters.Value));
                 int imageId = 0; 
 
                 if (cOpenStatus == Status.Fail)
@@ -493,15 +493,15 @@ namespace AgroTesterNdvi
             {
                 return;
             }
-            CheckState returnstate = checkedListBox1.GetItemCheckState(checkedListBox1.Items.IndexOf(checkedListBox1.SelectedItem));
+            CheckState returnstate = checkedListBox1.GetItemCheckState(e.Index);
             if (returnstate.ToString() == "Checked")
             {
                 int index = m_lChartFiles.FindIndex(video =>
                 {
-                    return video.csNameInList == checkedListBox1.SelectedItem.ToString();
+                    return video.csNameInList == checkedListBox1.Items[e.Index].ToString();
                 });
                 m_lChartFiles.RemoveAt(index);
-                string newString = checkedListBox1.SelectedItem.ToString();
+                string newString = checkedListBox1.Items[e.Index].ToString();
                 string delimiter = "\t";
                 newString = newString.Split(delimiter.ToCharArray())[0];
                 if (m_cNdviChart.Series.IndexOf(newString) != -1)
@@ -514,12 +514,12 @@ namespace AgroTesterNdvi
             {
                 foreach (RawVideo video in m_lListFiles)
                 {
-                    if (video.csNameInList == checkedListBox1.SelectedItem.ToString())
+                    if (video.csNameInList == checkedListBox1.Items[e.Index].ToString())
                     {
                         m_lChartFiles.Add(video);
                     }
                 }
-                string newString = checkedListBox1.SelectedItem.ToString();
+                string newString = checkedListBox1.Items[e.Index].ToString();
                 string delimiter = "\t";
                 newString = newString.Split(delimiter.ToCharArray())[0];
                 if (m_cNdviChart.Series.IndexOf(newString) != -1)

@@ -42,6 +42,15 @@ namespace AgroTesterNdvi.Tests
                 Assert.Equal(new[] { "Filare 1\t" + csFirst, "Filare 2\t" + csLast }, cList.Items.Cast<string>());
                 Assert.Equal(2, cList.CheckedItems.Count);
                 Assert.Equal(csLast == "a" ? 1 : 4, cForm.Find<NumericUpDown>("c_nudMeters").Value);
+
+                string csSecond = FormDriver.NewFolder();
+                FormDriver.MakeVideo(csSecond, "c.MOV", FormDriver.Red);
+                FormDriver.MakeVideo(csSecond, "d.MOV", FormDriver.Red);
+                cList.SelectedIndex = 0;
+                cForm.OpenFolder(csSecond);
+                Assert.Equal(4, cList.CheckedItems.Count);
+                cForm.Press("btnGenerateChart");
+                Assert.Equal(4, cForm.Find<Chart>("m_cNdviChart").Series.Count);
             }
         }
 
