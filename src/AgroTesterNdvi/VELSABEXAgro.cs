@@ -164,11 +164,11 @@ namespace AgroTesterNdvi
         {
             try
             {
-                Mat Frame = new Mat();
+                using Mat Frame = new Mat();
                 CurrentFrame = new Mat();
-                VideoCapture capture = new VideoCapture(csFilePath);
+                using VideoCapture capture = new VideoCapture(csFilePath);
 
-                int iFrameStep = capture.FrameCount / iMeters;
+                int iFrameStep = Math.Max(1, capture.FrameCount / iMeters);
                 int iFrameCount = capture.FrameCount;
                 int iFramePosition = Convert.ToInt32((xVal - 1) * iFrameStep + 1);
 
@@ -199,6 +199,7 @@ namespace AgroTesterNdvi
 
                 m_bImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(Frame);
                 m_bImageNdvi = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(m_cNdviFrame);
+                m_cNdviFrame.Dispose();
 
                 return Status.Success;
 
@@ -219,13 +220,13 @@ namespace AgroTesterNdvi
             cChartDatasource = new List<AnpNdviChartDataSource>();
             try
             {
-                Mat Frame = new Mat();
-                VideoCapture capture = new VideoCapture(csFilePath);
+                using Mat Frame = new Mat();
+                using VideoCapture capture = new VideoCapture(csFilePath);
                 int frameValue = 1;
                 int iReturn = 0;
                 int iPosition = 0;
                 
-                int iFrameStep = (capture.FrameCount / iMeters);
+                int iFrameStep = Math.Max(1, capture.FrameCount / iMeters);
                 int iLastFrameNum = (capture.FrameCount - 1);
                 
                 while (iPosition <= iLastFrameNum)
@@ -252,6 +253,7 @@ namespace AgroTesterNdvi
                     OpenCvSharp.Size size = new OpenCvSharp.Size(640, 360);
                     Cv2.Resize(Frame, Frame, size, 0, 0, InterpolationFlags.Linear);
                     iReturn = FindNdviByStep(Frame, out m_cNdviFrame, dBands, iBandPerc);
+                    m_cNdviFrame.Dispose();
 
                     AnpNdviChartDataSource cDataSourceItem = new AnpNdviChartDataSource();
                     cDataSourceItem.X = frameValue;
