@@ -20,8 +20,8 @@ namespace AgroTesterNdvi
             try
             {
                 double inf, sup;
-                inf = (double)(pixel.Item2) - (double)(pixel.Item0);
-                sup = (double)(pixel.Item2) + (double)(pixel.Item0);
+                inf = pixel.Item2 - pixel.Item0;
+                sup = pixel.Item2 + pixel.Item0;
                 dNdvi = inf / sup;
 
                 return Status.Success;
@@ -55,9 +55,9 @@ namespace AgroTesterNdvi
                     for (int j = 0; j < frame.Width; j++)
                     {
                         Vec3b frameP = frame.Get<Vec3b>(i, j);
-                        inf = (double)(frameP.Item2) - (double)(frameP.Item0);
-                        sup = (double)(frameP.Item2) + (double)(frameP.Item0);
-                        resl = (double)(inf / sup);
+                        inf = frameP.Item2 - frameP.Item0;
+                        sup = frameP.Item2 + frameP.Item0;
+                        resl = inf / sup;
 
                             int lcHexa = 0;
                             if (resl < -1 || resl > 1) {
@@ -72,8 +72,8 @@ namespace AgroTesterNdvi
 
                                     if (resl <= 0) 
                                     {
-                                        frameP.Item0 = Convert.ToByte(0);
-                                        frameP.Item1 = Convert.ToByte(35);
+                                        frameP.Item0 = 0;
+                                        frameP.Item1 = 35;
                                         frameP.Item2 = Convert.ToByte(255 - lcHexa);
                                         int numOfStep = Convert.ToInt32((d + 1) / diffByMiddle);
                                         values[numOfStep]++;
@@ -81,9 +81,9 @@ namespace AgroTesterNdvi
                                     }
                                     else
                                     {
-                                        frameP.Item0 = Convert.ToByte(0);
+                                        frameP.Item0 = 0;
                                         frameP.Item1 = Convert.ToByte(lcHexa);
-                                        frameP.Item2 = Convert.ToByte(35);
+                                        frameP.Item2 = 35;
                                         int numOfStep = Convert.ToInt32((d + 1) / diffByMiddle);
                                         values[numOfStep]++;
                                         break;
