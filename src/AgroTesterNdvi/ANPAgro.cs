@@ -160,7 +160,7 @@ namespace AgroTesterNdvi
             return Status.Success;
         }
 
-        public Status OpenFrame(double xVal, bool bReverse, string csFilePath, out Mat CurrentFrame, out Bitmap m_bImage, out Bitmap m_bImageNdvi, double bands, int iBandPerc, int iMeters)
+        public Status OpenFrame(double xVal, bool bReverse, string csFilePath, out Mat CurrentFrame, out Bitmap bImage, out Bitmap bImageNdvi, double bands, int iBandPerc, int iMeters)
         {
             try
             {
@@ -174,8 +174,8 @@ namespace AgroTesterNdvi
 
                 if(iFramePosition > iFrameCount)
                 {
-                    m_bImage = null;
-                    m_bImageNdvi = null;
+                    bImage = null;
+                    bImageNdvi = null;
                     return Status.Success;
                 }
 
@@ -197,8 +197,8 @@ namespace AgroTesterNdvi
                 
                 FindNdviByStep(Frame, out m_cNdviFrame, bands, iBandPerc);
 
-                m_bImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(Frame);
-                m_bImageNdvi = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(m_cNdviFrame);
+                bImage = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(Frame);
+                bImageNdvi = OpenCvSharp.Extensions.BitmapConverter.ToBitmap(m_cNdviFrame);
                 m_cNdviFrame.Dispose();
 
                 return Status.Success;
@@ -207,8 +207,8 @@ namespace AgroTesterNdvi
             catch (Exception ex)
             {
                 String error = ex.Message;
-                m_bImage = null;
-                m_bImageNdvi = null;
+                bImage = null;
+                bImageNdvi = null;
                 CurrentFrame = null;
 
                 return Status.Fail;
