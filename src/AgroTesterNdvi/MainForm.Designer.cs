@@ -436,7 +436,7 @@ namespace AgroTesterNdvi
             this.Name = "MainForm";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Melbelix - AgroSmart";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.MainForm_Load);
             ((System.ComponentModel.ISupportInitialize)(this.m_cNdviChart)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.m_cPctSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.m_cPctNDVI)).EndInit();

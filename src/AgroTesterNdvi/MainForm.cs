@@ -22,7 +22,7 @@ namespace AgroTesterNdvi
         private Bitmap m_bImage;
         private Mat m_mCurrentFrame;
         private Bitmap m_bImageNdvi;
-        private double m_iApproximateSpeed = 1;
+        private double m_dApproximateSpeed = 1;
         private ANPAgro m_cAgro = new ANPAgro();
         private ToolTip m_Tooltip = new ToolTip();
         private List<string> m_lFiles = new List<string>();
@@ -50,7 +50,7 @@ namespace AgroTesterNdvi
         /// <summary>
         /// On form load, initializes chart objects and binding events, hides labels, textboox, and picturebox
         /// </summary>
-        public void Form1_Load(object sender, EventArgs e)
+        public void MainForm_Load(object sender, EventArgs e)
         {
             this.m_cNdviChart.MouseClick += new MouseEventHandler(this.m_cNdviChart_Click);
             this.m_cNdviChart.MouseMove += new MouseEventHandler(this.m_cNdviChart_MouseMove);
@@ -320,9 +320,9 @@ namespace AgroTesterNdvi
         private int GetMetersFromVideo(string VideoPath)
         {
             VideoCapture capture = new VideoCapture(VideoPath);
-            double csMeters = (capture.FrameCount / (int)capture.Get(VideoCaptureProperties.Fps)) * m_iApproximateSpeed;
+            double dMeters = (capture.FrameCount / (int)capture.Get(VideoCaptureProperties.Fps)) * m_dApproximateSpeed;
             capture.Dispose();
-            return Convert.ToInt32(csMeters);
+            return Convert.ToInt32(dMeters);
         }
 
         /// <summary>
@@ -361,11 +361,11 @@ namespace AgroTesterNdvi
                             bReverse = false;
                         }
                         //Computes Ndvi from Video
-                        List<AnpNdviChartDataSource> AnpNdviChartDataSource;
-                        cAgro.VideoToMatrix(video.csFullPath, bReverse,out AnpNdviChartDataSource, Convert.ToDouble(c_nudBands.Value),
+                        List<AnpNdviChartDataSource> cChartDatasource;
+                        cAgro.VideoToMatrix(video.csFullPath, bReverse,out cChartDatasource, Convert.ToDouble(c_nudBands.Value),
                         Convert.ToInt32(c_nudPercBands.Value), Convert.ToInt32(c_nudMeters.Value));
                         //Adds datasource
-                        CBags.Add(new AnpNdviChartDataSourceExt(video.csFilare, AnpNdviChartDataSource));
+                        CBags.Add(new AnpNdviChartDataSourceExt(video.csFilare, cChartDatasource));
                     });
 
                 //Adds data to chart
@@ -651,8 +651,8 @@ namespace AgroTesterNdvi
                     Cv2.Resize( cOriginalFrame, cOriginalFrame, cSize, 0, 0, InterpolationFlags.Linear);
                     m_mCurrentFrame = cOriginalFrame.Clone();
                     //Computes NDVI frame
-                    ANPAgro cAngroVid = new ANPAgro();
-                    cAngroVid.FindNdviByStep(cOriginalFrame, out cNdviFrame, Convert.ToDouble(c_nudBands.Value), Convert.ToInt32(c_nudPercBands.Value));
+                    ANPAgro cAgro = new ANPAgro();
+                    cAgro.FindNdviByStep(cOriginalFrame, out cNdviFrame, Convert.ToDouble(c_nudBands.Value), Convert.ToInt32(c_nudPercBands.Value));
 
                     Bitmap cSourceImageBitmap = BitmapConverter.ToBitmap(cOriginalFrame);
                     Bitmap cNdviOutPut = BitmapConverter.ToBitmap(cNdviFrame);
