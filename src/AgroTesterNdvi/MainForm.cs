@@ -630,9 +630,9 @@ namespace AgroTesterNdvi
         {
             try
             {
-                Mat cOriginalFrame= new Mat();
+                using Mat cOriginalFrame= new Mat();
                 Mat cNdviFrame = new Mat();
-                var cCaptureVideo = new VideoCapture(m_csFilePath);
+                using var cCaptureVideo = new VideoCapture(m_csFilePath);
                 Invoke((MethodInvoker)delegate
                 {
                     btnPlay.Text = "Stop";
@@ -656,6 +656,7 @@ namespace AgroTesterNdvi
 
                     Bitmap cSourceImageBitmap = BitmapConverter.ToBitmap(cOriginalFrame);
                     Bitmap cNdviOutPut = BitmapConverter.ToBitmap(cNdviFrame);
+                    cNdviFrame.Dispose();
                     Invoke((MethodInvoker)delegate
                     {
                         m_cPctSource.Image = cSourceImageBitmap;

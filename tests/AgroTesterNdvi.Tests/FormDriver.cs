@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using OpenCvSharp;
@@ -82,6 +84,22 @@ namespace AgroTesterNdvi.Tests
                 System.Threading.Thread.Sleep(20);
             }
             return fCondition();
+        }
+
+        [DllImport("libc")]
+        private static extern long readlink(string csPath, byte[] aBuffer, long lSize);
+
+        /// <summary>
+        /// True while a file descriptor of this process still holds the file
+        /// </summary>
+        public static bool IsOpen(string csFile)
+        {
+            byte[] aLink = new byte[4096];
+            return Enumerable.Range(0, 4096).Any(iFd =>
+            {
+                long lLength = readlink("/proc/self/fd/" + iFd, aLink, aLink.Length);
+                return lLength > 0 && Encoding.UTF8.GetString(aLink, 0, (int)lLength) == csFile;
+            });
         }
 
         /// <summary>

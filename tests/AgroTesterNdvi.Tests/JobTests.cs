@@ -181,7 +181,7 @@ namespace AgroTesterNdvi.Tests
         public void PlayStop_PlaysSelectedVideoUntilStopped()
         {
             string csFolder = FormDriver.NewFolder();
-            FormDriver.MakeVideo(csFolder, "a.MOV", Enumerable.Repeat(FormDriver.Red, 30).ToArray());
+            string csVideo = FormDriver.MakeVideo(csFolder, "a.MOV", Enumerable.Repeat(FormDriver.Red, 30).ToArray());
             using (MainForm cForm = FormDriver.Open())
             using (Dialogs cMessages = new Dialogs(csFolder))
             {
@@ -201,6 +201,7 @@ namespace AgroTesterNdvi.Tests
                 Image cLast = cSource.Image;
                 FormDriver.WaitFor(() => false, 1);
                 Assert.Same(cLast, cSource.Image);
+                Assert.True(FormDriver.WaitFor(() => !FormDriver.IsOpen(csVideo)));
             }
         }
 

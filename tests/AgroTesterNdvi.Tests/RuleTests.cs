@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.InteropServices;
-using System.Text;
 using System.Threading.Tasks;
 using AgroTesterNdvi.Model;
 using OpenCvSharp;
@@ -16,22 +14,6 @@ namespace AgroTesterNdvi.Tests
     public class RuleTests
     {
         private readonly ANPAgro m_cAgro = new ANPAgro();
-
-        [DllImport("libc")]
-        private static extern long readlink(string csPath, byte[] aBuffer, long lSize);
-
-        /// <summary>
-        /// True while a file descriptor of this process still holds the file
-        /// </summary>
-        private static bool IsOpen(string csFile)
-        {
-            byte[] aLink = new byte[4096];
-            return Enumerable.Range(0, 4096).Any(iFd =>
-            {
-                long lLength = readlink("/proc/self/fd/" + iFd, aLink, aLink.Length);
-                return lLength > 0 && Encoding.UTF8.GetString(aLink, 0, (int)lLength) == csFile;
-            });
-        }
 
         [Fact]
         public void FindNdviByStep_BandsColoursAndPercentOfTopBands()
@@ -63,7 +45,7 @@ namespace AgroTesterNdvi.Tests
             Assert.Equal(new[] { 100, 0, 0, 0 }, lPoints.Select(cPoint => cPoint.Y));
             m_cAgro.VideoToMatrix(csVideo, true, out lPoints, 11, 5, 4);
             Assert.Equal(new[] { 0, 0, 0, 100 }, lPoints.Select(cPoint => cPoint.Y));
-            Assert.False(IsOpen(csVideo));
+            Assert.False(FormDriver.IsOpen(csVideo));
 
             List<AnpNdviChartDataSource> lEveryFrame = null;
             string csShort = FormDriver.MakeVideo(FormDriver.NewFolder(), "a.MOV", FormDriver.Red);
@@ -85,7 +67,7 @@ namespace AgroTesterNdvi.Tests
             Assert.Equal(ANPAgro.Status.Success, m_cAgro.OpenFrame(5, false, csVideo, out cFrame, out cImage, out cNdvi, 11, 11, 3));
             Assert.Null(cImage);
             Assert.Null(cNdvi);
-            Assert.False(IsOpen(csVideo));
+            Assert.False(FormDriver.IsOpen(csVideo));
             m_cAgro.OpenFrame(25, false, csVideo, out cFrame, out cImage, out cNdvi, 11, 11, 60);
             Assert.True(cImage.GetPixel(320, 180).B > 200);
         }
